@@ -30,6 +30,7 @@ public class Scoreboard : MonoBehaviour {
 		var size = Screen.width / Screen.dpi;
 		Debug.Log ("Screen Width: " + size);
 		RequestBanner ();
+		RequestInterstitial ();
 
         Instantiate(hints[hintIndex],hint_pos.transform.position,hint_pos.transform.rotation);
         found_pos.GetComponent<SpriteRenderer>().sprite = founds[foundIndex];
@@ -173,6 +174,7 @@ public class Scoreboard : MonoBehaviour {
     public void setNextLevel()
     {
 		bannerView.Hide ();
+		ShowInterstitial ();
         int currentLevel = PlayerPrefs.GetInt("Level_Selected");
         currentLevel += 1;
         if (currentLevel <= 10)
@@ -219,7 +221,7 @@ public class Scoreboard : MonoBehaviour {
 		#else
 		string adUnitId = "unexpected_platform";
 		#endif
-		if(Screen.width < 7){
+		if(Screen.width / Screen.dpi < 7){
 			bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Top);
 		}else{
 			bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Top);

@@ -96,4 +96,24 @@ public class LevelTests {
         Assert.Equal(scene, Application.levelAsked);
         Assert.Equal(scene == null, Application.quitAsked);
     }
+
+    [Theory]
+    [InlineData(320, "Banner")]
+    [InlineData(160, "SmartBanner")]
+    public void BannerSizeFollowsTheScreenInches(float dpi, string size) {
+        Screen.dpi = dpi;
+        output.GetStringBuilder().Clear();
+        Host.Lay();
+        Assert.Contains("created: " + size + " at", output.ToString());
+    }
+
+    [Fact]
+    public void InterstitialLoadsAtStartAndShowsOnNext() {
+        var first = board;
+        Assert.Contains("HandleInterstitialLoaded event received.", output.ToString());
+        Host.Run("next");
+        Assert.Contains("HandleInterstitialOpened event received", output.ToString());
+        first.setNextLevel();
+        Assert.Contains("Interstitial is not ready yet.", output.ToString());
+    }
 }
