@@ -29,6 +29,7 @@ public static class Host {
             ad_pos = Put(new GameObject("ad_pos"), 0, 4.5f),
         };
         Put(new GameObject("scoreboard", board, new AudioSource()), 0, 0);
+        board.SendMessage("OnApplicationPause", false);
         board.SendMessage("Start");
     }
 

@@ -174,6 +174,7 @@ public class Scoreboard : MonoBehaviour {
     public void setNextLevel()
     {
 		bannerView.Hide ();
+		bannerView.Destroy ();
 		ShowInterstitial ();
         int currentLevel = PlayerPrefs.GetInt("Level_Selected");
         currentLevel += 1;
@@ -191,6 +192,8 @@ public class Scoreboard : MonoBehaviour {
     public void ReloadLevel()
     {
 		bannerView.Hide ();
+		bannerView.Destroy ();
+		interstitial.Destroy ();
         Application.LoadLevel(Application.loadedLevel);
     }
 
@@ -203,12 +206,16 @@ public class Scoreboard : MonoBehaviour {
     public void MainMenu()
     {
 		bannerView.Hide ();
+		bannerView.Destroy ();
+		interstitial.Destroy ();
         Application.LoadLevel("levels");
     }
 
     void OnApplicationPause(bool pauseStatus)
     {
-		Application.Quit();
+		if (pauseStatus) {
+			Application.Quit();
+		}
     }
 
 	#region RestInterstitial
@@ -335,6 +342,7 @@ public class Scoreboard : MonoBehaviour {
 	public void HandleInterstitialClosed(object sender, System.EventArgs args)
 	{
 		print("HandleInterstitialClosed event received");
+		interstitial.Destroy ();
 	}
 	
 	public void HandleInterstitialLeftApplication(object sender, System.EventArgs args)

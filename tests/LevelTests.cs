@@ -24,6 +24,7 @@ public class LevelTests {
         Assert.Same(board.founds[0], counter);
         Assert.Contains("banner unexpected_platform created", output.ToString());
         Assert.Contains("HandleAdLoaded event received.", output.ToString());
+        Assert.False(Application.quitAsked);
     }
 
     [Fact]
@@ -93,6 +94,8 @@ public class LevelTests {
         PlayerPrefs.SetInt("Level_Selected", selected);
         Host.Run(button);
         Assert.Equal(button != "pause", output.ToString().Contains("banner unexpected_platform hidden"));
+        Assert.Equal(scene != null, output.ToString().Contains("banner unexpected_platform destroyed"));
+        Assert.Equal(scene is "levels" or 1, output.ToString().Contains("interstitial unexpected_platform destroyed"));
         Assert.Equal(scene, Application.levelAsked);
         Assert.Equal(scene == null, Application.quitAsked);
     }

@@ -46,6 +46,7 @@ namespace GoogleMobileAds.Common
 
         public void DestroyBannerView()
         {
+            Debug.Log("banner " + adUnitId + " destroyed");
         }
 
         public bool IsLoaded()
@@ -62,6 +63,7 @@ namespace GoogleMobileAds.Common
 
         public void DestroyInterstitial()
         {
+            Debug.Log("interstitial " + adUnitId + " destroyed");
         }
     }
 }

@@ -38,6 +38,11 @@ namespace GoogleMobileAds.Api
             client.HideBannerView();
         }
 
+        public void Destroy()
+        {
+            client.DestroyBannerView();
+        }
+
         void IAdListener.FireAdLoaded()
         {
             AdLoaded?.Invoke(this, EventArgs.Empty);
