@@ -218,7 +218,7 @@ public class Scoreboard : MonoBehaviour {
 		}
     }
 
-	#region RestInterstitial
+	#region Ads
 	private void RequestBanner()
 	{
 		#if UNITY_ANDROID
@@ -285,7 +285,7 @@ public class Scoreboard : MonoBehaviour {
 	}
 	#endregion
 	
-	#region SetupBanner
+	#region BannerEvents
 	public void HandleAdLoaded(object sender, System.EventArgs args)
 	{
 		print("HandleAdLoaded event received.");
@@ -318,7 +318,7 @@ public class Scoreboard : MonoBehaviour {
 	}
 	#endregion
 	
-	#region SetupInterstitial
+	#region InterstitialEvents
 	public void HandleInterstitialLoaded(object sender, System.EventArgs args)
 	{
 		print("HandleInterstitialLoaded event received.");
