@@ -2,7 +2,7 @@ using GoogleMobileAds.Api;
 using UnityEngine;
 
 public class Scoreboard : MonoBehaviour {
-    private float spendtime=30;
+    private float timeLeft=30;
 	BannerView bannerView;
 	private InterstitialAd interstitial;
     public GameObject hint_pos;
@@ -16,7 +16,7 @@ public class Scoreboard : MonoBehaviour {
     public GameObject bar;
     public GameObject ad_pos;
 
-    float barSize;
+    float barStep;
     int hintIndex;
     int foundIndex;
     int timeout;
@@ -35,20 +35,20 @@ public class Scoreboard : MonoBehaviour {
         Instantiate(hints[hintIndex],hint_pos.transform.position,hint_pos.transform.rotation);
         found_pos.GetComponent<SpriteRenderer>().sprite = founds[foundIndex];
         hintIndex++;
-        barSize = bar.transform.localScale.y / this.spendtime;
-        barSize = barSize * 0.02f;
+        barStep = bar.transform.localScale.y / this.timeLeft;
+        barStep = barStep * 0.02f;
     }
 	
     void FixedUpdate()
     {
-		if (this.spendtime == 30) {
+		if (this.timeLeft == 30) {
 			bannerView.Show ();
 		}
-        this.spendtime -= Time.deltaTime;
+        this.timeLeft -= Time.deltaTime;
         
-        if (spendtime > 0 && foundIndex < 5)
+        if (timeLeft > 0 && foundIndex < 5)
         {
-            bar.transform.localScale -= new Vector3(0, barSize, 0);
+            bar.transform.localScale -= new Vector3(0, barStep, 0);
             clickFound();
         }else if (foundIndex > 4)
         {
